@@ -1,0 +1,32 @@
+#pragma warning disable 1591
+
+namespace Hit_or_Miss.Droid {
+	public partial class Resource {
+
+		public partial class Style {
+
+			static Style () {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues ();
+			}
+
+			private Style () {
+			}
+		}
+
+		public class Xml {
+
+			/// <summary>
+			///  Resource for file_paths
+			/// </summary>
+			public const int xamarin_essentials_fileprovider_file_paths = 2131230720;
+
+			static Xml () {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues ();
+			}
+
+			private Xml () {
+			}
+		}
+	}
+}
+#pragma warning restore 1591
