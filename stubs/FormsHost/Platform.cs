@@ -67,11 +67,7 @@ namespace FormsHost
 
         public bool IsInvokeRequired => false;
 
-        public string RuntimePlatform => Device.Android;
-
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
-
-        public void BeginInvokeOnMainThread(Action action) => action();
 
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
 
@@ -87,8 +83,9 @@ namespace FormsHost
             }
         }
 
-        public Color GetNamedColor(string name) => Color.Default;
-
+        public string RuntimePlatform => throw new NotSupportedException();
+        public void BeginInvokeOnMainThread(Action action) => throw new NotSupportedException();
+        public Color GetNamedColor(string name) => throw new NotSupportedException();
         public Ticker CreateTicker() => throw new NotSupportedException();
         public string GetHash(string input) => throw new NotSupportedException();
         public string GetMD5Hash(string input) => throw new NotSupportedException();
