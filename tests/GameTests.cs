@@ -22,13 +22,7 @@ public class GameTests
         MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alerts.Add(alert.Title + ": " + alert.Message));
     }
 
-    static App Start()
-    {
-        var app = new App();
-        Platform.Show(app);
-        return app;
-    }
-
+    static App Start() => Platform.Start();
     static Page Current => Application.Current.MainPage;
     static void Tap(string word) => Program.Find(Current, word).SendClicked();
     static T Named<T>(string name) where T : Element => (T)Current.FindByName(name);

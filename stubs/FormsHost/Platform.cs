@@ -37,15 +37,17 @@ namespace FormsHost
             });
         }
 
-        // Shows app's main page now and whenever it is replaced, as the platform does.
-        public static void Show(Application app)
+        // Starts the real App and shows its main page now and whenever it is replaced, as the platform does.
+        public static Hit_or_Miss.App Start()
         {
+            var app = new Hit_or_Miss.App();
             app.MainPage.IsPlatformEnabled = true;
             app.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Application.MainPage))
                     app.MainPage.IsPlatformEnabled = true;
             };
+            return app;
         }
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync()

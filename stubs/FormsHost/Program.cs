@@ -14,8 +14,7 @@ namespace FormsHost
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HitorMiss");
             Directory.CreateDirectory(folder);
             Platform.Init(Path.Combine(folder, "properties.xml"));
-            var app = new Hit_or_Miss.App();
-            Platform.Show(app);
+            var app = Platform.Start();
             Print(app.MainPage);
             string word;
             while ((word = Console.ReadLine()?.Trim()) != null && word != "quit")
