@@ -27,7 +27,7 @@ public class GameTests
     static void Tap(string word) => Program.Find(Current, word).SendClicked();
     static T Named<T>(string name) where T : Element => (T)Current.FindByName(name);
     static string Text(string name) => Named<Label>(name).Text;
-    static string Secret() => (string)typeof(Practice).GetField("aiD", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Current);
+    static string Secret() => (string)typeof(Practice).GetField("secret", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Current);
     static void Enter(string digits) { foreach (char digit in digits) Tap(digit.ToString()); }
     static string[] History() => Named<StackLayout>("history").Children.Skip(1).Select(row => ((Label)row).Text).ToArray();
 

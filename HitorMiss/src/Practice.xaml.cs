@@ -11,12 +11,12 @@ namespace Hit_or_Miss
 	{
 
 		int saved;
-		int stk=0,tr7,cur;
+		int tries=0,codeLength,cur;
 
 		Label number;
-		Label stklb;
+		Label triesLabel;
 
-		string aiD;
+		string secret;
 
 		public Practice(int m)
 		{
@@ -25,20 +25,20 @@ namespace Hit_or_Miss
 			saved = Convert.ToInt32(Application.Current.Properties["lang"]);
 			if (m == 1)
 			{
-				tr7 = 4;
+				codeLength = 4;
 				cur = 1;
 			}
 			else if(m==2)
 			{ 
-				tr7 = 5;
+				codeLength = 5;
 				cur = 2;
 			}
 
-			aiD = AiNumber();
+			secret = AiNumber();
 
 
 			number = this.FindByName("num") as Label;
-			stklb = this.FindByName("lb") as Label;
+			triesLabel = this.FindByName("lb") as Label;
 
 			lang();
 		}
@@ -49,12 +49,12 @@ namespace Hit_or_Miss
 		{
 			if(saved==1)
 			{ 
-				stklb.Text = ("Trys" + " = " + stk);
+				triesLabel.Text = "Trys = " + tries;
 				(this.FindByName("his") as Label).Text = "History";
 			}
 			else if(saved==2)
 			{ 
-				stklb.Text = ("Tentatives" + " = " + stk);
+				triesLabel.Text = "Tentatives = " + tries;
 				(this.FindByName("his") as Label).Text = "Historique";
 			}
 
@@ -62,31 +62,30 @@ namespace Hit_or_Miss
 
 
 		/// <summary>
-		/// Scores a full-length guess against aiD. Returns two characters: hits (same digit, same
-		/// place) then misses (digit present elsewhere). Example with aiD "1234" and guess "1325"
-		/// gives "12". Both counts are at most tr7 (4 or 5), so each stays one character.
+		/// Scores a full-length guess against secret. Returns two characters: hits (same digit, same
+		/// place) then misses (digit present elsewhere). Example with secret "1234" and guess "1325"
+		/// gives "12". Both counts are at most codeLength (4 or 5), so each stays one character.
 		/// </summary>
-		string aranchof(string urGuess)
+		string score(string guess)
 		{
 
-			int arancho = 0;
-			int aranche = 0;
-			string res;
+			int hits = 0;
+			int misses = 0;
 
-			for (int a5 = 0; a5 < tr7; a5++)
+			for (int i = 0; i < codeLength; i++)
 			{
-				if (aiD[a5] == urGuess[a5])
+				if (secret[i] == guess[i])
 				{
-					arancho = arancho + 1;
+					hits = hits + 1;
 				}
-				for (int a6 = 0; a6 < tr7; a6++)
+				for (int j = 0; j < codeLength; j++)
 				{
 
-					// The a5 != a6 check keeps a hit from also counting as a miss. Since digits
+					// The i != j check keeps a hit from also counting as a miss. Since digits
 					// never repeat, each digit is counted at most once.
-					if (aiD[a5] == urGuess[a6] && a5 != a6)
+					if (secret[i] == guess[j] && i != j)
 					{
-						aranche = aranche + 1;
+						misses = misses + 1;
 					}
 
 				}
@@ -94,9 +93,7 @@ namespace Hit_or_Miss
 
 			}
 
-			res = arancho.ToString() + aranche.ToString(); 
-
-			return res;
+			return hits.ToString() + misses.ToString();
 			
 		}
 
@@ -112,18 +109,18 @@ namespace Hit_or_Miss
 			intList.Add(r);
 			temp = temp + r;
 
-			for (int a3 = 1; a3 < tr7; a3++)
+			for (int i = 1; i < codeLength; i++)
 			{
 				r = rnd.Next(1, 10);
 
-				// Resetting a4 to -1 restarts the scan after a redraw, so the new value is checked
+				// Resetting j to -1 restarts the scan after a redraw, so the new value is checked
 				// against every digit already chosen. This keeps all digits distinct.
-				for (int a4 = 0; a4 < intList.Count; a4++)
+				for (int j = 0; j < intList.Count; j++)
 				{
-					if (r == intList[a4])
+					if (r == intList[j])
 					{
 						r = rnd.Next(1, 10);
-						a4 = -1;
+						j = -1;
 					}
 				}
 
@@ -148,15 +145,15 @@ namespace Hit_or_Miss
 			Button b = sender as Button;
 
 
-			// Once tr7 digits are entered, further taps do nothing. The matching button is
+			// Once codeLength digits are entered, further taps do nothing. The matching button is
 			// disabled, so a guess cannot repeat a digit.
-			for (int a1 = 1; a1 < 10 && number.Text.Length < tr7; a1++)
+			for (int digit = 1; digit < 10 && number.Text.Length < codeLength; digit++)
 			{
 
-				if (b.Text == a1.ToString())
+				if (b.Text == digit.ToString())
 				{
 					b.IsEnabled = false;
-					number.Text = number.Text + a1;
+					number.Text = number.Text + digit;
 					return;
 				}
 
@@ -173,18 +170,18 @@ namespace Hit_or_Miss
 		public void clearAll()
 		{
 			number.Text = "";
-			for (int a2 = 1; a2 < 10; a2++)
+			for (int digit = 1; digit < 10; digit++)
 			{
-				Button b = this.FindByName("n" + a2) as Button;
+				Button b = this.FindByName("n" + digit) as Button;
 				b.IsEnabled = true;
 			}
 		}
 
 		async void send(object sender, EventArgs e)
 		{
-			// Only full-length guesses are scored, because aranchof indexes guess positions up to
-			// tr7.
-			if (number.Text.Length == tr7)
+			// Only full-length guesses are scored, because score indexes guess positions up to
+			// codeLength.
+			if (number.Text.Length == codeLength)
 			{
 				Label hit = this.FindByName("hit") as Label;
 				Label miss = this.FindByName("miss") as Label;
@@ -193,7 +190,7 @@ namespace Hit_or_Miss
 
 				StackLayout history = this.FindByName("history") as StackLayout;
 
-				string res =  aranchof(number.Text);
+				string res =  score(number.Text);
 
 				hit.Text = "Hit = " + res[0];
 				miss.Text = "Miss = " + res[1];
@@ -205,21 +202,21 @@ namespace Hit_or_Miss
 				history.Children.Add(hs);
 
 
-				stk++;
+				tries++;
 				lang();
 				clearAll();
 
 				// A win means every position is a hit. The page is then rebuilt with the same
 				// mode, which draws a new code.
-				if (res[0].ToString() == tr7.ToString())
+				if (res[0].ToString() == codeLength.ToString())
 				{
 					if(saved==1)
 					{ 
-					await DisplayAlert("Congratulations", "You have won with "+stk+" trys", "Play Again");
+					await DisplayAlert("Congratulations", "You have won with "+tries+" trys", "Play Again");
 					}
 					else if(saved == 2)
 					{ 
-					await DisplayAlert("félicitations", "Vous avez gagné avec "+stk+" tentatives", "Rejouer");
+					await DisplayAlert("félicitations", "Vous avez gagné avec "+tries+" tentatives", "Rejouer");
 					}
 					Application.Current.MainPage = new Practice(cur);
 
