@@ -18,11 +18,11 @@ namespace Hit_or_Miss
             // synchronously, so the read finds it before the save completes.
             if (!Application.Current.Properties.ContainsKey("lang"))
             {
-                addit();                
+                addit();
             }
             // The value is stored as the string "1" or "2"; Convert.ToInt32 turns it into the int
             // compared below.
-            saved=Convert.ToInt32(Application.Current.Properties["lang"]); ;
+            saved=Convert.ToInt32(Application.Current.Properties["lang"]);
             if(saved==1)
             {
                 Button en = FindByName("en") as Button;
