@@ -2,13 +2,13 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Hit_or_Miss {
-    public partial class App : global::Xamarin.Forms.Application {
+    public partial class App : Application {
         
         public App() {
             this.InitializeComponent();
             // Set in the constructor so the platform has a root page to show at launch, before
             // OnStart runs.
-            base.MainPage = new Hit_or_Miss.MainPage();
+            MainPage = new MainPage();
         }
         
         protected override void OnStart() {

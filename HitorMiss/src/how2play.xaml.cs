@@ -5,8 +5,8 @@ using Xamarin.Forms.Xaml;
 namespace Hit_or_Miss {
     
     
-    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class how2play : global::Xamarin.Forms.ContentPage {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class how2play : ContentPage {
         public how2play() {
             this.InitializeComponent();
         }
@@ -14,7 +14,7 @@ namespace Hit_or_Miss {
         public void changePage(object sender, System.EventArgs e) {
             // Replaces the root page rather than navigating back, so each press builds a fresh
             // start page.
-            Xamarin.Forms.Application.Current.MainPage = new Hit_or_Miss.MainPage();
+            Application.Current.MainPage = new MainPage();
         }
     }
 }
